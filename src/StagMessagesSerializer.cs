@@ -20,7 +20,7 @@ namespace Merge.Stag
         {
             return global::System.Array.IndexOf(knownTypes, type);
         }
-        protected internal override void Serialize(int key, object value, ProtoWriter dest)
+        protected override void Serialize(int key, object value, ProtoWriter dest)
         {
             // Each case casts to the type at the same index of knownTypes. A mismatch between the
             // two throws InvalidCastException at the cast.
@@ -45,7 +45,7 @@ namespace Merge.Stag
         /// value is an instance to merge into, or null. Each Read creates the instance itself when
         /// it is null.
         /// </summary>
-        protected internal override object Deserialize(int key, object value, ProtoReader source)
+        protected override object Deserialize(int key, object value, ProtoReader source)
         {
             switch(key)
             {
@@ -188,7 +188,7 @@ namespace Merge.Stag
             }
             {
                 // Written unpacked, with one header per element. Three versions give three
-                // tag-and-varint pairs: 5 bytes when each value is below 128. Read accepts both
+                // tag-and-varint pairs: 6 bytes when each value is below 128. Read accepts both
                 // this form and the packed form.
                 List<uint> var = obj.stand_version;
                 if(var != null)
