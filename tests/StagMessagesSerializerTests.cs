@@ -108,8 +108,10 @@ namespace Merge.Stag.Tests
         {
             TournamentRecord record = new TournamentRecord { powerup = -1 };
 
-            Assert.Equal(Hex("10 FFFFFFFFFFFFFFFFFF01"), Encode(record));
-            Assert.Equal(-1, Decode<TournamentRecord>(Encode(record)).powerup);
+            byte[] bytes = Encode(record);
+
+            Assert.Equal(Hex("10 FFFFFFFFFFFFFFFFFF01"), bytes);
+            Assert.Equal(-1, Decode<TournamentRecord>(bytes).powerup);
         }
 
         [Fact]
