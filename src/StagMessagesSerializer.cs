@@ -297,13 +297,12 @@ namespace Merge.Stag
                         int field2 = reader.FieldNumber;
                         do
                         {
-                            List<StagMessages.AmpSession> var2 = var;
                             SubItemToken token = ProtoReader.StartSubItem(reader);
                             StagMessages.AmpSession var3 = Read((StagMessages.AmpSession)null, reader);
                             ProtoReader.EndSubItem(token, reader);
                             // The session is added after EndSubItem, so only a fully read session
                             // enters the list.
-                            var2.Add(var3);
+                            var.Add(var3);
                         }
                         while(reader.TryReadFieldHeader(field2));
                         break;
@@ -929,12 +928,11 @@ namespace Merge.Stag
                         int field2 = reader.FieldNumber;
                         do
                         {
-                            List<StagMessages.Shot> var2 = var;
                             SubItemToken token = ProtoReader.StartSubItem(reader);
                             // Each shot starts from null, so entries never merge with one another.
                             StagMessages.Shot var3 = Read((StagMessages.Shot)null, reader);
                             ProtoReader.EndSubItem(token, reader);
-                            var2.Add(var3);
+                            var.Add(var3);
                         }
                         while(reader.TryReadFieldHeader(field2));
                         break;
@@ -946,11 +944,10 @@ namespace Merge.Stag
                         int field2 = reader.FieldNumber;
                         do
                         {
-                            List<StagMessages.Reload> var2 = var;
                             SubItemToken token = ProtoReader.StartSubItem(reader);
                             StagMessages.Reload var3 = Read((StagMessages.Reload)null, reader);
                             ProtoReader.EndSubItem(token, reader);
-                            var2.Add(var3);
+                            var.Add(var3);
                         }
                         while(reader.TryReadFieldHeader(field2));
                         break;
@@ -962,11 +959,10 @@ namespace Merge.Stag
                         int field2 = reader.FieldNumber;
                         do
                         {
-                            List<StagMessages.Hit> var2 = var;
                             SubItemToken token = ProtoReader.StartSubItem(reader);
                             StagMessages.Hit var3 = Read((StagMessages.Hit)null, reader);
                             ProtoReader.EndSubItem(token, reader);
-                            var2.Add(var3);
+                            var.Add(var3);
                         }
                         while(reader.TryReadFieldHeader(field2));
                         break;
@@ -978,11 +974,10 @@ namespace Merge.Stag
                         int field2 = reader.FieldNumber;
                         do
                         {
-                            List<StagMessages.Miss> var2 = var;
                             SubItemToken token = ProtoReader.StartSubItem(reader);
                             StagMessages.Miss var3 = Read((StagMessages.Miss)null, reader);
                             ProtoReader.EndSubItem(token, reader);
-                            var2.Add(var3);
+                            var.Add(var3);
                         }
                         while(reader.TryReadFieldHeader(field2));
                         break;
