@@ -376,9 +376,8 @@ namespace Merge.Stag
                         // null.
                         StagMessages.Replay var = obj.replay;
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        StagMessages.Replay newVal = Read(var, reader);
+                        StagMessages.Replay val = Read(var, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        StagMessages.Replay val = newVal;
                         if(val != null) obj.replay = val;
                         break;
                     }
@@ -459,9 +458,8 @@ namespace Merge.Stag
                         // appears again.
                         StagMessages.HitData var = obj.hit_data;
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        StagMessages.HitData newVal = Read(var, reader);
+                        StagMessages.HitData val = Read(var, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        StagMessages.HitData val = newVal;
                         if(val != null) obj.hit_data = val;
                         break;
                     }
@@ -569,9 +567,8 @@ namespace Merge.Stag
                         if(obj == null) ProtoReader.NoteObject((obj = new StagMessages.HitData()), reader);
                         StagMessages.Vector3 var = obj.point;
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        StagMessages.Vector3 newVal = Read(var, reader);
+                        StagMessages.Vector3 val = Read(var, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        StagMessages.Vector3 val = newVal;
                         if(val != null) obj.point = val;
                         break;
                     }
@@ -615,9 +612,8 @@ namespace Merge.Stag
                         if(obj == null) ProtoReader.NoteObject((obj = new StagMessages.HitData()), reader);
                         StagMessages.Vector3 var = obj.barycentric_coordinate;
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        StagMessages.Vector3 newVal = Read(var, reader);
+                        StagMessages.Vector3 val = Read(var, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        StagMessages.Vector3 val = newVal;
                         if(val != null) obj.barycentric_coordinate = val;
                         break;
                     }
@@ -997,9 +993,8 @@ namespace Merge.Stag
                         // resent keep their values.
                         StagMessages.Location var = obj.location;
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        StagMessages.Location newVal = Read(var, reader);
+                        StagMessages.Location val = Read(var, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        StagMessages.Location val = newVal;
                         if(val != null) obj.location = val;
                         break;
                     }
@@ -1080,9 +1075,8 @@ namespace Merge.Stag
                         // components it carries.
                         StagMessages.Vector3 var = obj.origin;
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        StagMessages.Vector3 newVal = Read(var, reader);
+                        StagMessages.Vector3 val = Read(var, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        StagMessages.Vector3 val = newVal;
                         if(val != null) obj.origin = val;
                         break;
                     }
@@ -1091,9 +1085,8 @@ namespace Merge.Stag
                         if(obj == null) ProtoReader.NoteObject((obj = new StagMessages.Shot()), reader);
                         StagMessages.Vector3 var = obj.direction;
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        StagMessages.Vector3 newVal = Read(var, reader);
+                        StagMessages.Vector3 val = Read(var, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        StagMessages.Vector3 val = newVal;
                         if(val != null) obj.direction = val;
                         break;
                     }
