@@ -298,11 +298,11 @@ namespace Merge.Stag
                         do
                         {
                             SubItemToken token = ProtoReader.StartSubItem(reader);
-                            StagMessages.AmpSession var3 = Read((StagMessages.AmpSession)null, reader);
+                            StagMessages.AmpSession val = Read((StagMessages.AmpSession)null, reader);
                             ProtoReader.EndSubItem(token, reader);
                             // The session is added after EndSubItem, so only a fully read session
                             // enters the list.
-                            var.Add(var3);
+                            var.Add(val);
                         }
                         while(reader.TryReadFieldHeader(field2));
                         break;
@@ -926,9 +926,9 @@ namespace Merge.Stag
                         {
                             SubItemToken token = ProtoReader.StartSubItem(reader);
                             // Each shot starts from null, so entries never merge with one another.
-                            StagMessages.Shot var3 = Read((StagMessages.Shot)null, reader);
+                            StagMessages.Shot val = Read((StagMessages.Shot)null, reader);
                             ProtoReader.EndSubItem(token, reader);
-                            var.Add(var3);
+                            var.Add(val);
                         }
                         while(reader.TryReadFieldHeader(field2));
                         break;
@@ -941,9 +941,9 @@ namespace Merge.Stag
                         do
                         {
                             SubItemToken token = ProtoReader.StartSubItem(reader);
-                            StagMessages.Reload var3 = Read((StagMessages.Reload)null, reader);
+                            StagMessages.Reload val = Read((StagMessages.Reload)null, reader);
                             ProtoReader.EndSubItem(token, reader);
-                            var.Add(var3);
+                            var.Add(val);
                         }
                         while(reader.TryReadFieldHeader(field2));
                         break;
@@ -956,9 +956,9 @@ namespace Merge.Stag
                         do
                         {
                             SubItemToken token = ProtoReader.StartSubItem(reader);
-                            StagMessages.Hit var3 = Read((StagMessages.Hit)null, reader);
+                            StagMessages.Hit val = Read((StagMessages.Hit)null, reader);
                             ProtoReader.EndSubItem(token, reader);
-                            var.Add(var3);
+                            var.Add(val);
                         }
                         while(reader.TryReadFieldHeader(field2));
                         break;
@@ -971,9 +971,9 @@ namespace Merge.Stag
                         do
                         {
                             SubItemToken token = ProtoReader.StartSubItem(reader);
-                            StagMessages.Miss var3 = Read((StagMessages.Miss)null, reader);
+                            StagMessages.Miss val = Read((StagMessages.Miss)null, reader);
                             ProtoReader.EndSubItem(token, reader);
-                            var.Add(var3);
+                            var.Add(val);
                         }
                         while(reader.TryReadFieldHeader(field2));
                         break;
